@@ -419,7 +419,7 @@ namespace Cynoren {
                 // The path is quoted so spaces in it don't split the /select argument.
                 Process.Start("Explorer","/select,\"" + dlf.list[id].SavePath + "\"");//打开windows文件管理器,定位到指定的位置
             } else {
-                Process.Start("\"" + dlf.list[id].Dir + "\"");
+                Process.Start("Explorer","\"" + dlf.list[id].Dir + "\"");
             }
 
         }
@@ -435,7 +435,7 @@ namespace Cynoren {
                 int id = idNull.Value;
                 if(File.Exists(dlf.list[id].SavePath)) {
                     // Opens the file with the program the shell associates with it.
-                    Process.Start("\"" + dlf.list[id].SavePath + "\"");
+                    Process.Start("Explorer","\"" + dlf.list[id].SavePath + "\"");
                 } else {
                     MessageBox.Show("文件不存在！","提示",MessageBoxButtons.OK,MessageBoxIcon.Error);
                 }
