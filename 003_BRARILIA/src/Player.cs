@@ -4,9 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Web;
 using Newtonsoft.Json;
-using DownloadUtil;
-using SayIt;
-using Un4seen.BassWasapi;
+using Cynoren;
 using Skyfunctions;
 
 namespace BRARILIA {
