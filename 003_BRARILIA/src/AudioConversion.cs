@@ -92,7 +92,7 @@ namespace BRARILIA
                     countAll += 1;
 
                     p = new Process();
-                    p.StartInfo.FileName = string.Format(@"""{0}\ffmpeg.exe""", Application.StartupPath);
+                    p.StartInfo.FileName = string.Format(@"{0}\ffmpeg.exe", Application.StartupPath);
                     save = formatFileName(savePath, af.fileName, aType);
                     // Every backslash in both paths is doubled, and the joining separator is
                     // written as two backslashes. A bitrate or sample rate of "自动" leaves that

@@ -65,8 +65,8 @@ namespace BRARILIA {
             // 设置默认保存地址
             if ( !String.IsNullOrEmpty(this.openFileDialog1.FileName) ) {
                 // FileName is the first selected file. Its folder becomes the default save folder,
-                // or the fixed folder when the name has no backslash.
-                var x = this.openFileDialog1.FileName.LastIndexOf("\\");
+                // or the fixed folder when the name has no separator.
+                var x = this.openFileDialog1.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
                 this.savePathTextBox.Text = x == -1 ? "D:\\QEDownloads" : this.openFileDialog1.FileName.Substring(0, x);
             }
 
@@ -93,8 +93,8 @@ namespace BRARILIA {
             foreach (var fileName in this.openFileDialog1.FileNames) {
                 try {
                     // 拆分全路径
-                    int dot = fileName.LastIndexOf("\\");
-                    // A name without a backslash makes Substring throw here, and the catch below
+                    int dot = fileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
+                    // A name without a separator makes Substring throw here, and the catch below
                     // skips that file.
                     string path = fileName.Substring(0, dot);
 
