@@ -84,6 +84,8 @@ namespace Tests
             PlayAt(from);
             int ended = 0;
             player.endPlayEvent = (p, o) => Interlocked.Increment(ref ended);
+            // A pause and resume before the end keeps the move.
+            Assert.True(player.pause() && player.pause());
             int before = starts;
             player.position = 2.4;
             for (int i = 0; i < 100 && ended == 0; i++) Thread.Sleep(20);

@@ -524,9 +524,8 @@ namespace BRARILIA
         public bool pause()
         {
             bool blg = false;
-            // A paused channel resumes through play(), which starts the timer again; but the timer
-            // is then stopped below whenever blg is true, so after resuming the next episode does
-            // not start on its own.
+            // A paused channel resumes through play(), which starts the timer again; the timer is
+            // stopped below only when the channel was paused.
             if (Bass.BASS_ChannelIsActive(streamHandle) == BASSActive.BASS_ACTIVE_PAUSED)
             {
                 blg = play();
@@ -537,7 +536,10 @@ namespace BRARILIA
             }
             if (blg)
             {
-                autoNextPlayTimer.Stop(); //暂停自动播放下一集定时器
+                if (getPlayState() == BASSActive.BASS_ACTIVE_PAUSED)
+                {
+                    autoNextPlayTimer.Stop(); //暂停自动播放下一集定时器
+                }
                 if (pausePlayEvent != null)
                 {
                     pausePlayEvent(this, null); //暂停播放

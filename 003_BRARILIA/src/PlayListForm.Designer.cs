@@ -97,6 +97,7 @@ namespace BRARILIA {
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "播放列表";
 			this.Activated += new System.EventHandler(this.PlayListForm_Activated);
+			this.VisibleChanged += new System.EventHandler(this.PlayListForm_Activated);
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.PlayListForm_FormClosing);
 			this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.PlayListForm_KeyDown);
 			this.listMenu.ResumeLayout(false);

@@ -68,8 +68,13 @@ namespace BRARILIA {
 			listFresh();
 		}
 
+		/// <summary>
+		/// 显示或激活时刷新
+		/// </summary>
 		private void PlayListForm_Activated(object sender, EventArgs e) {
-			listFresh();
+			if (Visible) {
+				listFresh();
+			}
 		}
 
 		private void listView1_DoubleClick(object sender, EventArgs e) {
@@ -94,7 +99,7 @@ namespace BRARILIA {
 		private void PlayListForm_KeyDown(object sender, KeyEventArgs e) {
 			if (e.KeyCode == Keys.Escape) {
 				e.SuppressKeyPress = true;
-				Hide();
+				Close();
 			} else if (e.KeyCode == Keys.Return) {
 				e.SuppressKeyPress = true;
 				playSelected();
@@ -102,10 +107,10 @@ namespace BRARILIA {
 		}
 
 		/// <summary>
-		/// 关闭时只隐藏，窗口留给下次显示
+		/// 关闭时只隐藏，窗口留给下次显示（模态显示时关闭本就只是隐藏）
 		/// </summary>
 		private void PlayListForm_FormClosing(object sender, FormClosingEventArgs e) {
-			if (e.CloseReason == CloseReason.UserClosing) {
+			if (!Modal && e.CloseReason == CloseReason.UserClosing) {
 				e.Cancel = true;
 				Hide();
 			}

@@ -46,7 +46,7 @@ namespace Skyfunctions {
 					sb.Append(item.Key).Append('=').Append(item.Value).Append("\r\n");
 				}
 			}
-			File.WriteAllText(file, sb.ToString(), Encoding.UTF8);
+			File.WriteAllText(file, sb.ToString(), new UTF8Encoding(false));
 		}
 
 		private static Section find(List<Section> sections, string section) {
