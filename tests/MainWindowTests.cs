@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -137,6 +138,23 @@ namespace Tests
             Call("deleteFavorite");
             Assert.Empty(Field<ListView>("listFavorites").Items);
             Assert.Equal("", FavoritesUpdateRecord.getAlbumUpdate(album));
+        }
+
+        [Fact]
+        public void ADescriptionsLinkOpensThroughExplorer()
+        {
+            string bin = Path.Combine(Path.GetTempPath(), "explorer-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(bin);
+            File.WriteAllText(Path.Combine(bin, "Explorer"), "#!/bin/sh\necho \"$@\" > \"$(dirname \"$0\")/opened\"\n");
+            Process.Start("chmod", "+x " + Path.Combine(bin, "Explorer")).WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + Environment.GetEnvironmentVariable("PATH"));
+
+            var content = new ContentForm("开篇", "详情见 https://example.com/news/1", 500, 300);
+            var text = (RichTextBox)typeof(ContentForm).GetField("richTextBox1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(content);
+            Assert.Equal("详情见 https://example.com/news/1", text.Text);
+            typeof(ContentForm).GetMethod("richTextBox1_LinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(content, new object[] { text, new LinkClickedEventArgs("https://example.com/news/1") });
+            Pump(() => File.Exists(Path.Combine(bin, "opened")) && File.ReadAllText(Path.Combine(bin, "opened")).Trim() == "https://example.com/news/1");
         }
 
         [Fact]
