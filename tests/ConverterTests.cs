@@ -34,7 +34,7 @@ namespace Tests
             string title = null;
             var cp = new convertProcess(dir, format, "128", "自动", view.Items, (t, b) => { if (t != null && t.Contains("(")) title = t; });
             cp.Start();
-            for (int i = 0; i < 1500 && (cp.IsAlive() || States.Contains("正在转换")); i++)
+            for (int i = 0; i < 1500 && (cp.IsAlive() || States.Any(s => s == "未转换" || s == "正在转换")); i++)
             {
                 Thread.Sleep(20);
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
