@@ -30,24 +30,15 @@ namespace KeyboardHookNet
         /// </summary>
         public string SubKey { get; set; }
 
-        private readonly RegDomain domain;
+        /// <summary>
+        /// 根键；CurrentUser 是唯一用到的
+        /// </summary>
+        private readonly RegistryKey root;
 
         public Register(string subKey, RegDomain domain)
         {
             SubKey = subKey;
-            this.domain = domain;
-        }
-
-        /// <summary>
-        /// 根键
-        /// </summary>
-        private RegistryKey root()
-        {
-            switch (domain)
-            {
-                default:
-                    return Registry.CurrentUser;
-            }
+            root = Registry.CurrentUser;
         }
 
         /// <summary>
@@ -55,7 +46,7 @@ namespace KeyboardHookNet
         /// </summary>
         public string[] EnumSubKey()
         {
-            using (RegistryKey key = root().OpenSubKey(SubKey))
+            using (RegistryKey key = root.OpenSubKey(SubKey))
             {
                 return key == null ? null : key.GetSubKeyNames();
             }
@@ -66,7 +57,7 @@ namespace KeyboardHookNet
         /// </summary>
         public object ReadRegeditKey(string name, string keyPath)
         {
-            using (RegistryKey key = root().OpenSubKey(keyPath))
+            using (RegistryKey key = root.OpenSubKey(keyPath))
             {
                 return key == null ? null : key.GetValue(name);
             }
@@ -77,7 +68,7 @@ namespace KeyboardHookNet
         /// </summary>
         public void WriteRegeditKey(string name, string value, RegValueKind kind, string keyPath)
         {
-            using (RegistryKey key = root().CreateSubKey(keyPath))
+            using (RegistryKey key = root.CreateSubKey(keyPath))
             {
                 if (kind == RegValueKind.DWord)
                 {
@@ -95,7 +86,7 @@ namespace KeyboardHookNet
         /// </summary>
         public void DeleteSubKey(string keyPath)
         {
-            root().DeleteSubKeyTree(keyPath, false);
+            root.DeleteSubKeyTree(keyPath, false);
         }
     }
 }

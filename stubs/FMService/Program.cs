@@ -134,7 +134,6 @@ namespace FMService
                 ["album_name"] = album["album_name"],
                 ["album_desc"] = album["album_desc"],
                 ["album_update_timestamp"] = album["album_update_timestamp"],
-                ["show_num"] = ((JArray)album["shows"]).Count,
                 ["album_owner"] = new JObject { ["anchor_name"] = album["anchor_name"] }
             };
         }
@@ -148,7 +147,7 @@ namespace FMService
                 ["show_desc"] = item["show_desc"],
                 ["show_duration"] = item["show_duration"],
                 ["belong_album_info"] = belongAlbumInfo(album),
-                ["play_url"] = new JObject { ["medium"] = host + "/audio/" + item["show_id"] + ".wav", ["medium_file_size"] = 8044 + 8000 * (int)item["show_duration"] }
+                ["play_url"] = new JObject { ["medium"] = host + "/audio/" + item["show_id"] + ".wav" }
             };
         }
 
