@@ -46,11 +46,6 @@ namespace FMService
             albums = (JArray)JObject.Parse(File.ReadAllText(catalog))["albums"];
         }
 
-        public void Stop()
-        {
-            listener.Close();
-        }
-
         private void loop()
         {
             while (listener.IsListening)
