@@ -158,6 +158,13 @@ namespace Tests
         }
 
         [Fact]
+        public void APlayModeChosenAsTheKeyboardDoesReachesThePlayer()
+        {
+            Field<ComboBox>("comboPlayMode").SelectedIndex = (int)PLAYMODE.SINGLE_CIRCULATION;
+            Assert.Equal(PLAYMODE.SINGLE_CIRCULATION, Form1.secPlayer.playMode);
+        }
+
+        [Fact]
         public void HotKeyMessagesActOnThePlayer()
         {
             Assert.Equal(new[] { 1, 2, 3, 4 }, Field<KeyboardHook>("keyboardHook").getHotKeyInfoList().Select(k => k.id).OrderBy(i => i).ToArray());

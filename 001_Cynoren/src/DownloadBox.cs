@@ -215,6 +215,7 @@ namespace Cynoren {
                 listDownloading.FocusedItem = listDownloading.Items[listDownloading.Items.Count - 1];
                 listDownloading.Focus();
             }
+            dlg.Dispose();
         }
         /// <summary>
         /// 已选项目的ID是多少

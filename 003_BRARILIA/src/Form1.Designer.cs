@@ -96,6 +96,7 @@ namespace BRARILIA {
 			this.labelAlbumId.AutoSize = true;
 			this.labelAlbumId.Location = new System.Drawing.Point(12, 15);
 			this.labelAlbumId.Name = "labelAlbumId";
+			this.labelAlbumId.TabIndex = 1;
 			this.labelAlbumId.Text = "专辑ID(&A):";
 			// 
 			// textAlbumId
@@ -409,6 +410,7 @@ namespace BRARILIA {
 			this.labelPlayMode.AutoSize = true;
 			this.labelPlayMode.Location = new System.Drawing.Point(380, 340);
 			this.labelPlayMode.Name = "labelPlayMode";
+			this.labelPlayMode.TabIndex = 11;
 			this.labelPlayMode.Text = "播放模式(&M):";
 			// 
 			// comboPlayMode
@@ -419,13 +421,14 @@ namespace BRARILIA {
 			this.comboPlayMode.Name = "comboPlayMode";
 			this.comboPlayMode.Size = new System.Drawing.Size(100, 20);
 			this.comboPlayMode.TabIndex = 11;
-			this.comboPlayMode.SelectionChangeCommitted += new System.EventHandler(this.comboPlayMode_SelectionChangeCommitted);
+			this.comboPlayMode.SelectedIndexChanged += new System.EventHandler(this.comboPlayMode_SelectedIndexChanged);
 			// 
 			// labelPositionName
 			// 
 			this.labelPositionName.AutoSize = true;
 			this.labelPositionName.Location = new System.Drawing.Point(12, 375);
 			this.labelPositionName.Name = "labelPositionName";
+			this.labelPositionName.TabIndex = 12;
 			this.labelPositionName.Text = "进度(&J):";
 			// 
 			// trackPosition
@@ -451,6 +454,7 @@ namespace BRARILIA {
 			this.labelVolume.AutoSize = true;
 			this.labelVolume.Location = new System.Drawing.Point(12, 420);
 			this.labelVolume.Name = "labelVolume";
+			this.labelVolume.TabIndex = 13;
 			this.labelVolume.Text = "音量(&V):";
 			// 
 			// trackVolume
@@ -469,6 +473,7 @@ namespace BRARILIA {
 			this.labelSpeed.AutoSize = true;
 			this.labelSpeed.Location = new System.Drawing.Point(240, 420);
 			this.labelSpeed.Name = "labelSpeed";
+			this.labelSpeed.TabIndex = 14;
 			this.labelSpeed.Text = "速度%(&E):";
 			// 
 			// numericSpeed
@@ -487,6 +492,7 @@ namespace BRARILIA {
 			this.labelDevice.AutoSize = true;
 			this.labelDevice.Location = new System.Drawing.Point(380, 420);
 			this.labelDevice.Name = "labelDevice";
+			this.labelDevice.TabIndex = 15;
 			this.labelDevice.Text = "输出设备(&O):";
 			// 
 			// comboDevice

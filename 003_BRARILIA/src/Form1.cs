@@ -318,7 +318,7 @@ namespace BRARILIA {
 			secPlayer.nextPlay();
 		}
 
-		private void comboPlayMode_SelectionChangeCommitted(object sender, EventArgs e) {
+		private void comboPlayMode_SelectedIndexChanged(object sender, EventArgs e) {
 			secPlayer.playMode = (PLAYMODE)comboPlayMode.SelectedIndex;
 		}
 
