@@ -56,6 +56,7 @@ namespace Tests
         [Fact]
         public void UnifiedModifiersRegisterEveryLeftAndRightVariant()
         {
+            // A first start registers each variant once.
             var hook = new KeyboardHook(hwnd, new[] { play }, path);
             Assert.True(Cancel(play, 162, 164));
             Assert.True(Cancel(play, 407, 164));
@@ -74,6 +75,7 @@ namespace Tests
             Assert.True(new KeyboardHook(IntPtr.Zero, null, path).getHotKeyInfoList().Any(k => k == other));
 
             Assert.True(hook.deleteHotKey(other));
+            Assert.DoesNotContain(new KeyboardHook(IntPtr.Zero, null, path).getHotKeyInfoList(), k => k == other);
             Assert.False(Cancel(other, 160, 65));
             Assert.False(hook.deleteHotKey(other));
 

@@ -207,8 +207,9 @@ namespace KeyboardHookNet
                 flag = HotKeyCancellation(list[j]);//反注册快捷键
             }
             hotKeyList.RemoveAt(index);
-            // The removed entry's subkey is not deleted here. writeData only rewrites the entries
-            // that remain.
+            // The removed entry's subkey is deleted, and writeData rewrites the entries that
+            // remain.
+            regedit.DeleteSubKey(regedit.SubKey + @"\" + hotKeyInfo.id.ToString());
             writeData(hotKeyList.ToArray());
             return flag;
         }
@@ -293,8 +294,8 @@ namespace KeyboardHookNet
 
         #region --注册表操作-------------------------------------
         private void readDataAndAdd() {
-            readData();
-            if (this.hotKeyList.Count < 1)
+            // On a first start readData restores the defaults, which registers them already.
+            if (!readData() || this.hotKeyList.Count < 1)
             {
                 return;
             }
@@ -303,13 +304,16 @@ namespace KeyboardHookNet
                 this.HotKeyRegistration(item); //注册快捷键
             }
         }
-        private void readData()
+        /// <summary>
+        /// False when there were no stored hot keys and the defaults were restored and registered.
+        /// </summary>
+        private bool readData()
         {
             string[] subKeyList = regedit.EnumSubKey();
             if (subKeyList == null)
             {// 没有索引信息，读取/恢复默认值
                 restoreDefault();
-                return;
+                return false;
             }
             foreach (string item in subKeyList)
             {
@@ -339,6 +343,7 @@ namespace KeyboardHookNet
                 {
                 }
             }
+            return true;
         }
 
         /// <summary>

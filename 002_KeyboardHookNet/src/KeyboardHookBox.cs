@@ -352,8 +352,8 @@ namespace KeyboardHookNet
                 hotKeyList[n].key4,
                 hotKeyList[n].key5
             };
-            int[] keyId = new int[5];
-            // keyId entries default to 0 ("无") when a code is not in the table.
+            // keyId entries stay -1 (no choice shown) when a code is not in the table.
+            int[] keyId = { -1, -1, -1, -1, -1 };
             for (int i = 0; i < keyId.Length; ++i)
             {
                 for (int j = 0; j < KeyboardHookBox.keyboardKeys.Count; ++j)
@@ -366,13 +366,16 @@ namespace KeyboardHookNet
                 }
             }
             // Each change raises comboBoxKey_SelectedIndexChanged and writes all five boxes back
-            // to this row. Boxes not yet set still hold the previous row's values, but each is
-            // corrected as it is set. A code that was not in the table is stored back as 0.
+            // to this row, while boxes not yet set still hold the previous row's values; so the
+            // row is put back as it was once all five are set. A box with no choice is skipped
+            // by that handler, so a code that was not in the table is kept.
+            HotKeyInfo row = hotKeyList[n];
             comboBoxKey1.SelectedIndex = keyId[0];
             comboBoxKey2.SelectedIndex = keyId[1];
             comboBoxKey3.SelectedIndex = keyId[2];
             comboBoxKey4.SelectedIndex = keyId[3];
             comboBoxKey5.SelectedIndex = keyId[4];
+            hotKeyList[n] = row;
             checkBoxUnifiedLeftAndRightFunctionKeys.Checked = hotKeyList[n].unifiedLeftAndRightFunctionKeys;
 
             if (hotKeyList[n].isLocal)

@@ -51,14 +51,12 @@ static int find(Registration r)
     return -1;
 }
 
-/* A registration equal to one already kept is kept once. */
+/* Every registration is kept, an equal one again too; a cancellation removes one of them. */
 int HotKeyRegistration(void *hwnd, int id, int intervalTime, int longPressTime, int processingMethod,
                        int waitProcessingMethod, int key1, int key2, int key3, int key4, int key5, int isLocal)
 {
     Registration r = make(hwnd, id, intervalTime, longPressTime, processingMethod, waitProcessingMethod,
                           key1, key2, key3, key4, key5, isLocal);
-    if (find(r) >= 0)
-        return 1;
     Registration *grown = realloc(registrations, (count + 1) * sizeof(Registration));
     if (grown == 0)
         return 0;
