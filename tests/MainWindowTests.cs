@@ -155,6 +155,12 @@ namespace Tests
             typeof(ContentForm).GetMethod("richTextBox1_LinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(content, new object[] { text, new LinkClickedEventArgs("https://example.com/news/1") });
             Pump(() => File.Exists(Path.Combine(bin, "opened")) && File.ReadAllText(Path.Combine(bin, "opened")).Trim() == "https://example.com/news/1");
+
+            // Opened without a size, the window fits on the screen.
+            using (var plain = new ContentForm("开篇", ""))
+            {
+                Assert.InRange(plain.Width, 1, Screen.PrimaryScreen.Bounds.Width);
+            }
         }
 
         [Fact]

@@ -61,7 +61,7 @@ namespace Tests
             Assert.True(playHistory.exist("a1", "s1"));
 
             // Deleting the history keeps the favourite, and removing the favourite then drops the section.
-            playHistory.deleteHistory("a1");
+            Assert.True(playHistory.deleteHistory("a1"));
             Assert.Equal(new[] { "a2" }, playHistory.getList().Select(h => h.albumId).ToArray());
             var liked = favorites.getList().Single();
             Assert.Equal(new[] { "a1", "专辑一", "30" }, new[] { liked.albumId, liked.albumName, liked.pageCursor });

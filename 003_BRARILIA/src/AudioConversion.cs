@@ -66,7 +66,7 @@ namespace BRARILIA
                 return;
             }
 
-            changeTitleEvent.Invoke(null, "停止转换(&S)");
+            onListThread(() => changeTitleEvent(null, "停止转换(&S)"));
             int countAll = 0;
             int countSuccess = 0;
             int countFail = 0;
@@ -115,8 +115,8 @@ namespace BRARILIA
                         }
                     });
 
-                    listitems[i].SubItems[2].Text = "正在转换";
-                    changeTitleEvent.Invoke("格式转换 - 正在转换(" + af.fileName + af.fileExtension + ")", null);
+                    setState(i, "正在转换");
+                    onListThread(() => changeTitleEvent("格式转换 - 正在转换(" + af.fileName + af.fileExtension + ")", null));
                     p.Start();
                     p.BeginErrorReadLine();
                     p.WaitForExit();
@@ -125,12 +125,12 @@ namespace BRARILIA
                     // output the encoder was told to write.
                     if (!File.Exists(savePath + "\\" + save + aType) || !string.IsNullOrEmpty(infoStr))
                     {
-                        listitems[i].SubItems[2].Text = "转换失败";
+                        setState(i, "转换失败");
                         countFail += 1;
                     }
                     else
                     {
-                        listitems[i].SubItems[2].Text = "转换成功";
+                        setState(i, "转换成功");
                         countSuccess += 1;
                     }
                 }
@@ -142,14 +142,14 @@ namespace BRARILIA
                     {
                         File.Delete(savePath + "\\" + save + aType);
                     }
-                    listitems[i].SubItems[2].Text = "未转换";
-                    changeTitleEvent.Invoke("格式转换", "转换(&S)");
+                    setState(i, "未转换");
+                    onListThread(() => changeTitleEvent("格式转换", "转换(&S)"));
                 }
                 catch (Exception)
                 {
                     try
                     {
-                        listitems[i].SubItems[2].Text = "转换失败";
+                        setState(i, "转换失败");
                     }
                     catch { }
 
@@ -169,7 +169,7 @@ namespace BRARILIA
                     }
                 }
             }
-            changeTitleEvent.Invoke("格式转换", "转换(&S)");
+            onListThread(() => changeTitleEvent("格式转换", "转换(&S)"));
             if (countAll > 0)
             {
                 MessageBox.Show(string.Format("转换完成！ 本次共转换{0}个文件，成功{1}个，失败{2}个。", countAll, countSuccess, countFail), "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -213,10 +213,43 @@ namespace BRARILIA
             // reset the item.
             if (td != null && p != null && td.IsAlive)
             {
-                p.Kill();
+                try
+                {
+                    p.Kill();
+                }
+                catch (InvalidOperationException)
+                {
+                    // Between files or while the summary shows, the encoder has exited and p is
+                    // closed, so only the thread is left to stop.
+                }
                 td.Abort();
                 td.Join();
             }
+        }
+
+        /// <summary>
+        /// 在列表所属的线程上执行；转换线程不直接改动窗口的控件
+        /// </summary>
+        private void onListThread(MethodInvoker action)
+        {
+            ListView owner = listitems[0].ListView;
+            if (owner != null && owner.InvokeRequired)
+            {
+                owner.BeginInvoke(action);
+            }
+            else
+            {
+                action();
+            }
+        }
+
+        /// <summary>
+        /// 设置第 i 项的转换状态
+        /// </summary>
+        private void setState(int i, string state)
+        {
+            ListViewItem item = listitems[i];
+            onListThread(() => item.SubItems[2].Text = state);
         }
 
         private string formatFileName(string filePath, string fileName, string fileExtension)

@@ -331,6 +331,8 @@ namespace BRARILIA {
                 e.Cancel = true;
                 return;
             }
+            // Answering Yes stops the conversion before the window goes.
+            cp.Abort();
             e.Cancel = false;
         }
 

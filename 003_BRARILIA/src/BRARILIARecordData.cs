@@ -151,7 +151,8 @@ namespace BRARILIA {
 			Form1.mainForm.BeginInvoke((Action)(() => {
 				timer.Stop();
 				// Clears the previous show first so a failed response does not leave its details
-				// in place.
+				// in place; the caller's autoPlay is kept for the new show.
+				bool autoPlayTemp = autoPlay;
 				setElements();
 				string str = cb.content;
 				try {
@@ -160,7 +161,7 @@ namespace BRARILIA {
 						ShowInfo si = sir.show_info;
 						// The page cursor and size come from the show the player is on, so a
 						// resumed album reopens on the same page.
-						setElements(si.belong_album_info.album_id, si.belong_album_info.album_name, si.belong_album_info.album_owner.anchor_name, si.show_id, si.show_name, "0", "0", "0", Form1.secPlayer?.pShow?.showList?.pageInfo?.pagination_cursor, Form1.secPlayer?.pShow?.showList?.pageInfo?.pagination_size, autoPlay == true ? true : false);
+						setElements(si.belong_album_info.album_id, si.belong_album_info.album_name, si.belong_album_info.album_owner.anchor_name, si.show_id, si.show_name, "0", "0", "0", Form1.secPlayer?.pShow?.showList?.pageInfo?.pagination_cursor, Form1.secPlayer?.pShow?.showList?.pageInfo?.pagination_size, autoPlayTemp);
 
 						// If this show matches the one saved for the album, playback jumps to the
 						// saved position instead of starting fresh.
@@ -176,6 +177,10 @@ namespace BRARILIA {
 					string urlTemp = string.Format("/report_play?album_id={0}&show_id={1}&play_time=0", albumId, showId);
 					Form1.mainForm.submitUser(urlTemp, null, null, null, new Skyfunctions.AsyncRequest());
 				} catch (Exception) {
+					// A show whose saved position can't be read is still saved from here on.
+					if (!string.IsNullOrEmpty(albumId)) {
+						timer.Start();
+					}
 				}
 			}), null);
 		}
@@ -251,7 +256,7 @@ namespace BRARILIA {
 		}
 
 		/// <summary>
-		/// True when the section is gone or no longer has a historyPlay value.
+		/// True when the section is gone or is no longer marked as history (historyPlay not "1").
 		/// </summary>
 		public bool deleteHistory(string albumId) {
 			if (Ini.Read(INIFILE, albumId, "like", "0") == "1") {//如果收藏了
@@ -259,7 +264,7 @@ namespace BRARILIA {
 			} else {
 				Ini.Delete(INIFILE, albumId, null);
 			}
-			if (Ini.Read(INIFILE, albumId, "albumId", "") == "" || Ini.Read(INIFILE, albumId, "historyPlay", "") == "") {
+			if (Ini.Read(INIFILE, albumId, "albumId", "") == "" || Ini.Read(INIFILE, albumId, "historyPlay", "") != "1") {
 				return true;
 			}
 			return false;

@@ -537,11 +537,10 @@ namespace BRARILIA {
 			pageUrl = pgUrl;
 		}
 		/// <summary>
-		/// Empty arguments fall back to the stored values; a null stored cursor stays null and is
-		/// skipped as not empty.
+		/// Empty arguments fall back to the stored values; a null stored value counts as empty.
 		/// </summary>
 		public string trimUrl(string cursor = "", string size = "", string pgUrl = "") {
-			if (cursor == "") cursor = pagination_cursor;
+			if (cursor == "") cursor = pagination_cursor ?? "";
 			if (size == "") size = pagination_size ?? "";
 			if (pgUrl == "") pgUrl = pageUrl ?? "";
 			// Only a numeric cursor value already in the address is replaced; if the parameter is

@@ -164,8 +164,9 @@ namespace BRARILIA
                 return;
             }
             // pShow is replaced before the URL is checked, so an episode with no medium URL still
-            // becomes the current show even though nothing plays.
-            pShow = pShowList[nextIndex];
+            // becomes the current show even though nothing plays. The field is set, since
+            // endPlayEvent has been raised above already.
+            pshow = pShowList[nextIndex];
             if (string.IsNullOrEmpty(pShow?.showList?.play_url?.medium))
             {
                 return;
@@ -302,8 +303,9 @@ namespace BRARILIA
             pluginLoad();
             album = new AlbumList();
             autoNextPlayTimer.Interval = 500;
-            // Each call subscribes the handler again, so after setDevice calls Init a second time
-            // one tick runs autoNextPlayTimerTick twice.
+            // setDevice calls Init again, so the handler is taken off before it is subscribed and
+            // one tick runs autoNextPlayTimerTick once.
+            autoNextPlayTimer.Tick -= new EventHandler(autoNextPlayTimerTick);
             autoNextPlayTimer.Tick += new EventHandler(autoNextPlayTimerTick);
             return true;
         }

@@ -5,7 +5,7 @@ namespace BRARILIA
 {
     public partial class ContentForm : Form
     {
-        public ContentForm(string title,string content,int width=3000,int height=300,bool readOnly=true)
+        public ContentForm(string title,string content,int width=300,int height=300,bool readOnly=true)
         {
             InitializeComponent();
             this.Width = width;
