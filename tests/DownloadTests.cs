@@ -90,6 +90,33 @@ namespace Tests
             WaitFor(() => dlf.list[again].State == DownStatus.End && !File.Exists(part));
             Assert.Equal(data, File.ReadAllBytes(Path.Combine(dir, "show.mp3")));
             Assert.Single(server.Ranges);
+
+            // A server that answers the range with the whole file has it written from the start.
+            server.IgnoreRange = true;
+            File.WriteAllBytes(part, data.Take(1000).ToArray());
+            int whole = dlf.AddDown(server.Prefix + "files/show.mp3", dir);
+            dlf.StartDown(whole);
+            WaitFor(() => dlf.list[whole].State == DownStatus.End && !File.Exists(part));
+            Assert.Equal(data, File.ReadAllBytes(Path.Combine(dir, "show.mp3")));
+        }
+
+        [Fact]
+        public void StoppedTransfersLeaveTheirConnectionsFree()
+        {
+            var dlf = DownloadBox.dlf;
+            server.Files["/files/other.mp3"] = data.Take(5000).ToArray();
+            server.Gate.Reset();
+            for (int i = 0; i < 3; i++)
+            {
+                int id = dlf.AddDown(server.Prefix + "files/show.mp3", dir, "show" + i + ".mp3");
+                dlf.StartDown(id);
+                WaitFor(() => dlf.list[id].State == DownStatus.DownLoad && dlf.list[id].DownSize > 0);
+                dlf.Stop(id);
+            }
+            server.Gate.Set();
+            int other = dlf.AddDown(server.Prefix + "files/other.mp3", dir);
+            dlf.StartDown(other);
+            WaitFor(() => File.Exists(Path.Combine(dir, "other.mp3")));
         }
 
         [Fact]

@@ -7,8 +7,8 @@ using System.Threading;
 namespace Tests
 {
     /// <summary>
-    /// Serves byte arrays by path on 127.0.0.1 with Range support; records the Range headers it was
-    /// sent, and can hold a response until released.
+    /// Serves byte arrays by path on 127.0.0.1 with Range support, or ignoring Range as some servers
+    /// do; records the Range headers it was sent, and can hold a response until released.
     /// </summary>
     public sealed class HttpFileServer : IDisposable
     {
@@ -16,6 +16,7 @@ namespace Tests
         public readonly Dictionary<string, byte[]> Files = new Dictionary<string, byte[]>();
         public readonly List<string> Ranges = new List<string>();
         public readonly ManualResetEventSlim Gate = new ManualResetEventSlim(true);
+        public bool IgnoreRange;
         public string Prefix { get; }
 
         public HttpFileServer()
@@ -56,7 +57,7 @@ namespace Tests
                 }
                 long from = 0;
                 string range = ctx.Request.Headers["Range"];
-                if (range != null)
+                if (range != null && !IgnoreRange)
                 {
                     lock (Ranges) Ranges.Add(range);
                     from = long.Parse(range.Substring("bytes=".Length).TrimEnd('-'));

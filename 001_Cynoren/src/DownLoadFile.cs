@@ -142,7 +142,11 @@ namespace Cynoren
             }
             
             FileDownHelper task = new FileDownHelper(DownUrl, Dir, FileName,id);
-            list.Add(task);
+            // Added under the lock that the download and timer threads hold while they read the list.
+            lock (list)
+            {
+                list.Add(task);
+            }
             WriteData();
 
             return id;
@@ -181,10 +185,22 @@ namespace Cynoren
                         if (File.Exists(newfile))
                         {
                             FileInfo info = new FileInfo(newfile);
-                            if (File.Exists(file)) {
-                                File.Delete(file);
+                            try
+                            {
+                                if (File.Exists(file)) {
+                                    File.Delete(file);
+                                }
+                                info.MoveTo(file);
                             }
-                            info.MoveTo(file);
+                            catch (Exception err)
+                            {
+                                // The data stays in the side file, so the task fails instead of
+                                // ending; handlers after this one see the failure.
+                                list[msg.Id].error = err;
+                                list[msg.Id].State = msg.Tag = DownStatus.Error;
+                                msg.ErrMessage = err.Message;
+                                WriteData();
+                            }
                         }
                     }
                 }
@@ -539,6 +555,7 @@ namespace Cynoren
             {
                fs = new FileStream(saveFile, System.IO.FileMode.Create);
             }
+            WebResponse response = null;
             try
             {
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(DownURL);
@@ -552,7 +569,14 @@ namespace Cynoren
                     // the partial file.
                     request.AddRange(length);
                 }
-                WebResponse response = request.GetResponse();
+                response = request.GetResponse();
+                if (length > 0 && ((HttpWebResponse)response).StatusCode != HttpStatusCode.PartialContent)
+                {
+                    // The server sent the whole file instead of the rest, so the partial file is
+                    // written again from its start.
+                    fs.SetLength(0);
+                    DownSize = 0;
+                }
                 Stream slStream = response.GetResponseStream();
                 long SumLength = response.ContentLength;
                 byte[] bytes = new byte[512];
@@ -573,9 +597,8 @@ namespace Cynoren
 
                 slStream.Close();
 
-                // A stream that ends early, or a server that ignores the Range header and sends
-                // the whole file again, leaves DownSize different from FileSize and is reported as
-                // an error.
+                // A stream that ends early leaves DownSize different from FileSize and is reported
+                // as an error.
                 if (DownSize != FileSize) {
                     throw new Exception("与服务器断开连接");
                 }
@@ -590,6 +613,11 @@ namespace Cynoren
             {
                 timer.Stop();
                 fs.Close();
+                // Releases the connection, which a failed or stopped transfer still holds.
+                if (response != null)
+                {
+                    response.Close();
+                }
                 // An abort from Stop shows up as ThreadAbortException, either directly or wrapped;
                 // it must not turn the task into Error, because Stop has already set NoStart.
                 if (!(err is ThreadAbortException))
@@ -610,10 +638,12 @@ namespace Cynoren
         public void DownloadThread()
         {
 
-            // A still-running previous thread is aborted first and remembered in BeforeTd.
+            // A still-running previous thread is aborted first and remembered in BeforeTd; the
+            // state set to Start by the caller stays, so the task keeps its slot.
             if (td != null && td.IsAlive)
             {
-                Stop();
+                BeforeTd = td;
+                td.Abort();
             }
 
             td = new Thread(() => {
